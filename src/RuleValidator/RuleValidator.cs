@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using Agent.ProcessMonitor;
-using Agent.Reports.AuditReport;
 using Agent.Constants;
 using System.Security.Principal;
 using System.Text.RegularExpressions;
 using Agent.Log;
-using Agent.Cache;
 using Agent.Common;
 using System.Reflection;
 using Newtonsoft.Json;
@@ -602,7 +600,7 @@ namespace Agent.RuleValidator
             {
                 // The owner is read from the file's ACL once and then cached. A missing file
                 // throws FileNotFoundException, which Rule turns into false.
-                eventValue = File.GetAccessControl(eventMap.LocalPath()).GetOwner(typeof(SecurityIdentifier)).ToString();
+                eventValue = System.IO.File.GetAccessControl(eventMap.LocalPath()).GetOwner(typeof(SecurityIdentifier)).ToString();
                 eventMap.eventMap["OwnerSID"] = eventValue;
             }
             else

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Agent.Common
+{
+    public class FapHashSet<T> : HashSet<T>
+    {
+    }
+}
