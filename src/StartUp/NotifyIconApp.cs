@@ -46,7 +46,7 @@ namespace Agent.StartUp
         #region Fields
 
         /**FOLDER LOCATION OF THE ICON FROM WHERE THE APPLICATION RUNS*/
-        const string ICON_PATH = @"D:\Workspace-MSVisualStudio\FAP\FAPAgent\appicon.ico";
+        const string ICON_PATH = "appicon.ico";
 
         /**TEXT DISPLAYED WHEN THE ICON IS PLACED OVER THE TASK BAR*/
         const string ICON_TEXT = "FAP Agent";
