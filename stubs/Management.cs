@@ -42,6 +42,7 @@ namespace System.Management
         const int REMOVAL = 3;
 
         readonly WqlEventQuery query;
+        int eventType;
         List<String> volumes;
         Timer timer;
 
@@ -54,13 +55,13 @@ namespace System.Management
 
         public void Start()
         {
+            eventType = int.Parse(Regex.Match(query.QueryString, @"EventType\s*=\s*(\d+)").Groups[1].Value);
             volumes = Volumes();
             timer = new Timer(Poll, null, 1000, 1000);
         }
 
         void Poll(object state)
         {
-            int eventType = int.Parse(Regex.Match(query.QueryString, @"EventType\s*=\s*(\d+)").Groups[1].Value);
             List<String> now = Volumes();
             List<String> changed = eventType == ARRIVAL ? now.Except(volumes).ToList()
                 : eventType == REMOVAL ? volumes.Except(now).ToList() : new List<String>();
