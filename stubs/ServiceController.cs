@@ -22,7 +22,7 @@ namespace System.ServiceProcess
         public TimeoutException(String message) : base(message) { }
     }
 
-    public class ServiceController
+    public class ServiceController : IDisposable
     {
         static readonly Dictionary<String, ServiceControllerStatus> statuses = new Dictionary<String, ServiceControllerStatus>(StringComparer.OrdinalIgnoreCase);
 
@@ -62,6 +62,11 @@ namespace System.ServiceProcess
                     throw new TimeoutException("Service " + name + " did not reach " + desiredStatus + " in time.");
                 Thread.Sleep(100);
             }
+        }
+
+        // Holds no handle to the service control manager, so there is nothing to release.
+        public void Dispose()
+        {
         }
     }
 }

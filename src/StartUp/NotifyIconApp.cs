@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -91,7 +92,7 @@ namespace Agent.StartUp
                 this.rightClickMenu.Items.AddRange(new ToolStripItem[] { this.stopAgentMenuItem });
 
                 this.notifyIcon = new NotifyIcon();
-                this.notifyIcon.Icon = new Icon(ICON_PATH);
+                this.notifyIcon.Icon = new Icon(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ICON_PATH));
                 this.notifyIcon.Text = ICON_TEXT;
                 this.notifyIcon.BalloonTipTitle = ICON_TEXT;
                 this.notifyIcon.BalloonTipText = ICON_BALON_TEXT_1;
@@ -103,6 +104,8 @@ namespace Agent.StartUp
             catch(Exception exp)
             {
                 Console.WriteLine("\nException ----------{0}", exp.Message);
+                // A half-built icon is dropped, so the null checks below see the failure.
+                this.notifyIcon = null;
             }           
         }
 
@@ -230,6 +233,10 @@ namespace Agent.StartUp
             catch (System.Exception exp)
             {
                 Logger.Default.ErrorFormat("EXCEPTION :: NotifyIconApp.StopFapAgentService :: {0}", exp);
+            }
+            finally
+            {
+                SvcControl.Dispose();
             }
         }
         #endregion

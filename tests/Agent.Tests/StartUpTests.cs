@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.ServiceProcess;
 using System.Threading;
@@ -22,9 +23,15 @@ namespace Agent.Tests
         {
             FolderManager.USBDriveMap.Add("E:");
             FsMonitor.attachVolumes(new CaselessList { @"E:\" });
-            ToolStripMenuItem stopItem = (ToolStripMenuItem)typeof(NotifyIconApp)
-                .GetField("stopAgentMenuItem", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(NotifyIconApp.Instance);
+            // Started as a service is, from another folder than the one holding the icon file.
+            string folder = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            NotifyIconApp app = NotifyIconApp.Instance;
+            Directory.SetCurrentDirectory(folder);
+            NotifyIcon icon = (NotifyIcon)Field(app, "notifyIcon");
+            ToolStripMenuItem stopItem = (ToolStripMenuItem)Field(app, "stopAgentMenuItem");
+            Assert.NotNull(icon.Icon);
+            Assert.Contains(stopItem, icon.ContextMenuStrip.Items.Cast<ToolStripItem>());
 
             stopItem.PerformClick();
 
@@ -53,6 +60,11 @@ namespace Agent.Tests
             }
             Assert.True(WaitFor(() => !FolderManager.USBDriveMap.Contains(drive)));
             Assert.False(FltLib.IsAttached("FAPMonitor", drive + @"\"));
+        }
+
+        static object Field(NotifyIconApp app, string name)
+        {
+            return typeof(NotifyIconApp).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app);
         }
 
         static void Run(string command, string arguments)
