@@ -205,16 +205,16 @@ namespace Agent.Reports
                     {
                         // Nesting is tested both ways against every object already in the map, so
                         // the result does not depend on list order. Both sides are upper-cased and
-                        // a trailing "\" is appended, so "C:\DATA" nests "C:\DATA\SUB" but not
-                        // "C:\DATA2". Contains rather than StartsWith means a match anywhere in
-                        // the path counts.
-                        if (folder.Value.GetLocalPath().Contains(sourceFolder.ToUpperInvariant() + "\\"))
+                        // end in a single "\", so "C:\DATA" nests "C:\DATA\SUB" but not
+                        // "C:\DATA2", and "C:\" nests "C:\DATA". Contains rather than StartsWith
+                        // means a match anywhere in the path counts.
+                        if (folder.Value.GetLocalPath().Contains(sourceFolder.ToUpperInvariant().TrimEnd('\\') + "\\"))
                         {
                             obj.subShares.Add(folder.Key);
                             folder.Value.parentShares.Add(obj.ObjectId);
                             Agent.Log.Logger.FolderConfig.InfoFormat("subshare {0}:{1} added to {2}:{3}", folder.Key, folder.Value.GetLocalPath(), obj.ObjectId, obj.GetLocalPath());
                         }
-                        else if (sourceFolder.ToUpperInvariant().Contains(folder.Value.GetLocalPath() + "\\"))
+                        else if (sourceFolder.ToUpperInvariant().Contains(folder.Value.GetLocalPath().TrimEnd('\\') + "\\"))
                         {
                             folder.Value.subShares.Add(obj.ObjectId);
                             obj.parentShares.Add(folder.Key);

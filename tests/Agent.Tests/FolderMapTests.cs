@@ -49,6 +49,16 @@ namespace Agent.Tests
         }
 
         [Fact]
+        public void ShareBelowADriveRootIsNestedInEitherOrder()
+        {
+            foreach (Hashtable[] shares in new[] { new[] { Share(1, @"C:\"), Share(2, @"C:\Data") }, new[] { Share(2, @"C:\Data"), Share(1, @"C:\") } })
+            {
+                MonitorObject.UpdateFolderMap(shares.ToList());
+                Assert.Equal(2, FolderManager.folderMap[1].CheckForSubShares(@"\Device\HarddiskVolume3\Data\plan.doc", null, false, FolderManager.folderMap));
+            }
+        }
+
+        [Fact]
         public void EntryWithoutLocalPathIsLeftOutAndOneWithoutDriveMatchesNothing()
         {
             MonitorObject.UpdateFolderMap(new List<Hashtable> { new Hashtable { { "SHARE_ID", 9L } }, Share(1, @"C:\Data"), Share(4, "Data") });
