@@ -410,11 +410,9 @@ namespace Agent.RuleValidator
             // 48 hours, or 48 * 3600 * 10^7 ticks of 100 ns.
             long hourMultiplyer = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(InnerHash["VALUE"]);
             long hourValue = hourMultiplyer * 60 * 60 * Convert.ToInt64(Math.Pow(10, 7));  // 1 Hour = 60 mins * 60 sec * 10^7
-            // The cutoff is fixed when the rule is built, not when each event arrives. A
-            // long-lived rule therefore slides as time goes on, and "within" and "before" are
-            // measured from load time.
-            long createTime = System.DateTime.Now.ToFileTime()- hourValue; // Converting Machine time to Filetime format.ToFileTime()
-            return createTime;
+            // The rule keeps the window's length. Before and Within measure it back from the time
+            // each event is checked, so a long-lived rule does not slide.
+            return hourValue;
         }
         public object getEventMapData(Event eventMap, object value)
         {
@@ -443,8 +441,7 @@ namespace Agent.RuleValidator
             Hashtable InnerHash = JsonAPI.JsonToHashtable((hash["PERIOD"].ToString()));
             long hourMultiplyer = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(InnerHash["VALUE"]);
             long hourValue = hourMultiplyer * 60 * 60 * Convert.ToInt64(Math.Pow(10, 7));  // 1 Hour = 60 mins * 60 sec * 10^7
-            long accessTime = System.DateTime.Now.ToFileTime() - hourValue; // Converting machine time to Filetime format.ToFileTime()
-            return accessTime;
+            return hourValue;
         }
         public object getEventMapData(Event eventMap, object value)
         {
@@ -471,8 +468,7 @@ namespace Agent.RuleValidator
             Hashtable InnerHash = JsonAPI.JsonToHashtable((hash["PERIOD"].ToString()));
             long hourMultiplyer = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(InnerHash["VALUE"]);
             long hourValue = hourMultiplyer * 60 * 60 * Convert.ToInt64(Math.Pow(10, 7));   // 1 Hour = 60 mins * 60 sec * 10^7
-            long writeTime = System.DateTime.Now.ToFileTime() - hourValue; // Converting machine time to Filetime format.ToFileTime()
-            return writeTime;
+            return hourValue;
         }
         public object getEventMapData(Event eventMap, object value)
         {
@@ -913,9 +909,10 @@ namespace Agent.RuleValidator
         public Boolean checkEvent(object eventValue, object ruleValue)
         {
             Boolean before = false;
-            // Timestamps are stored as strings, so Convert parses them. "Before" means at or older
-            // than the cutoff. An unknown time of "0" is always before.
-            if (Convert.ToInt64(eventValue) <= Convert.ToInt64(ruleValue))
+            // Timestamps are stored as strings, so Convert parses them. The cutoff is the rule's
+            // window before now. "Before" means at or older than the cutoff. An unknown time of
+            // "0" is always before.
+            if (Convert.ToInt64(eventValue) <= System.DateTime.Now.ToFileTime() - Convert.ToInt64(ruleValue))
             {
                 before = true;
             }
@@ -928,7 +925,7 @@ namespace Agent.RuleValidator
         {
             Boolean within = false;
             // "Within" means newer than the cutoff, for example modified in the last 48 hours.
-            if (Convert.ToInt64(eventValue) > Convert.ToInt64(ruleValue))
+            if (Convert.ToInt64(eventValue) > System.DateTime.Now.ToFileTime() - Convert.ToInt64(ruleValue))
             {
                 within = true;
             }

@@ -98,6 +98,11 @@ namespace Agent.Tests
             Assert.True(NewRule("LastWriteTime", Operations.Within, lastDay).validateEvent(justWritten));
             Assert.False(NewRule("LastWriteTime", Operations.Before, lastDay).validateEvent(justWritten));
             Assert.True(NewRule("CreationTime", Operations.Before, lastDay).validateEvent(NewEvent("CreationTime", DateTime.Now.AddDays(-3).ToFileTime().ToString())));
+
+            // The window is measured back from each check, not from when the rule was loaded.
+            Rule lastHour = NewRule("LastAccessTime", Operations.Before, "{\"INPUT\":1,\"PERIOD\":{\"VALUE\":1}}");
+            System.Threading.Thread.Sleep(50);
+            Assert.True(lastHour.validateEvent(NewEvent("LastAccessTime", DateTime.Now.AddHours(-1).ToFileTime().ToString())));
         }
 
         [Fact]
