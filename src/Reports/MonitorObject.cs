@@ -184,7 +184,7 @@ namespace Agent.Reports
                 Agent.Log.Logger.FolderConfig.ErrorFormat("EXCEPTION :: Folder.UpdateFileName :: {0}", exp);
             }
 
-            // Always false in the shown code; the map is changed in place.
+            // Always false; the map is changed in place.
             return eventMapModified;
         }
 
@@ -227,7 +227,7 @@ namespace Agent.Reports
                 }
                 catch (System.Exception exp)
                 {
-                    Agent.Log.Logger.FolderConfig.ErrorFormat("MonitorObject:UpdateFolderMap : Error when creating folder object." + exp, new object[0]);
+                    Agent.Log.Logger.FolderConfig.ErrorFormat("MonitorObject:UpdateFolderMap : Error when creating folder object." + exp);
                 }
             }
         }
@@ -250,7 +250,7 @@ namespace Agent.Reports
             if (this.localPath != null) {
                 volumePath = DeviceDriverUtil.GetDriveDevicePathFromLocalPath(this.localPath);
             } else {
-                Agent.Log.Logger.FolderConfig.ErrorFormat("MonitorObject:GetVolumePath localPath is null", new object[0]);
+                Agent.Log.Logger.FolderConfig.ErrorFormat("MonitorObject:GetVolumePath localPath is null");
             }
 
             Agent.Log.Logger.FolderConfig.InfoFormat("MonitorObject:GetVolumePath {0} {1}", this.localPath, volumePath);
@@ -283,7 +283,7 @@ namespace Agent.Reports
         public Boolean IsFolderReferenced()
         {
             // True while at least one profile still references this object.
-            return (!(this.referencedProfiles.Count == 0));
+            return this.referencedProfiles.Count != 0;
         }
 
         public void PrintFolderReferenced()
