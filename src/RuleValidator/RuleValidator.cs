@@ -405,14 +405,13 @@ namespace Agent.RuleValidator
         public object getValue(object valueFromServer)
         {
             Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
-            Hashtable InnerHash = JsonAPI.JsonToHashtable((hash["PERIOD"].ToString()));
+            Hashtable period = JsonAPI.JsonToHashtable(hash["PERIOD"].ToString());
             // INPUT times the period's VALUE gives hours. For example, INPUT 2 with VALUE 24 gives
             // 48 hours, or 48 * 3600 * 10^7 ticks of 100 ns.
-            long hourMultiplyer = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(InnerHash["VALUE"]);
-            long hourValue = hourMultiplyer * 60 * 60 * Convert.ToInt64(Math.Pow(10, 7));  // 1 Hour = 60 mins * 60 sec * 10^7
+            long hours = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(period["VALUE"]);
             // The rule keeps the window's length. Before and Within measure it back from the time
             // each event is checked, so a long-lived rule does not slide.
-            return hourValue;
+            return hours * TimeSpan.TicksPerHour;
         }
         public object getEventMapData(Event eventMap, object value)
         {
@@ -438,10 +437,9 @@ namespace Agent.RuleValidator
         public object getValue(object valueFromServer)
         {
             Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
-            Hashtable InnerHash = JsonAPI.JsonToHashtable((hash["PERIOD"].ToString()));
-            long hourMultiplyer = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(InnerHash["VALUE"]);
-            long hourValue = hourMultiplyer * 60 * 60 * Convert.ToInt64(Math.Pow(10, 7));  // 1 Hour = 60 mins * 60 sec * 10^7
-            return hourValue;
+            Hashtable period = JsonAPI.JsonToHashtable(hash["PERIOD"].ToString());
+            long hours = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(period["VALUE"]);
+            return hours * TimeSpan.TicksPerHour;
         }
         public object getEventMapData(Event eventMap, object value)
         {
@@ -465,10 +463,9 @@ namespace Agent.RuleValidator
         public object getValue(object valueFromServer)
         {
             Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
-            Hashtable InnerHash = JsonAPI.JsonToHashtable((hash["PERIOD"].ToString()));
-            long hourMultiplyer = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(InnerHash["VALUE"]);
-            long hourValue = hourMultiplyer * 60 * 60 * Convert.ToInt64(Math.Pow(10, 7));   // 1 Hour = 60 mins * 60 sec * 10^7
-            return hourValue;
+            Hashtable period = JsonAPI.JsonToHashtable(hash["PERIOD"].ToString());
+            long hours = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(period["VALUE"]);
+            return hours * TimeSpan.TicksPerHour;
         }
         public object getEventMapData(Event eventMap, object value)
         {
