@@ -252,34 +252,34 @@ namespace Agent.RuleValidator
         public object getEventMapData(Event eventMap, object value)
         {
             String evtValue = eventMap.ImageFileName();
-            long Accessform = 0;
-            long accessform = (long)value;
-            if (accessform <= 2 && accessform >= 1)
-            {   switch ((int)accessform - 1) 
+            long eventForm = 0;
+            long ruleForm = (long)value;
+            if (ruleForm <= 2 && ruleForm >= 1)
+            {   switch ((AccessForms)ruleForm) 
                 {
-                    case 0: //PROCESSES
+                    case AccessForms.local: //PROCESSES
                         {
                             // A null ImageFileName throws on Equals before the null test can help,
                             // so this code relies on "-" being used in its place.
                             if (!(evtValue.Equals(null) || evtValue.Equals("-")))
                             {
-                                Accessform = 1;
+                                eventForm = (long)AccessForms.local;
                             }
                             break;
                         }
-                    case 1: //OTHER APP
+                    case AccessForms.network: //OTHER APP
                         {
                             if (evtValue.Equals(null) || evtValue.Equals("-"))
                             {
-                                Accessform = 2;
+                                eventForm = (long)AccessForms.network;
                             }
                             break;
                         }
                 }
             }
               // The computed form is cached on the event for later use, whatever the outcome.
-              eventMap.eventMap["AccessForm"] = Accessform;
-              return Accessform;
+              eventMap.eventMap["AccessForm"] = eventForm;
+              return eventForm;
         }
     }
 
@@ -332,64 +332,64 @@ namespace Agent.RuleValidator
         public object getEventMapData(Event eventMap, object value)
         {
             FileInfo fileInfo = eventMap.getFileInfo();
-            long FileProp = 0;
+            long eventProperty = 0;
             if (fileInfo != null)
             {
                 FileAttributes fileAttributes = fileInfo.Attributes;
-                // Directories and ActionID 3 always give 0, so an attribute rule never matches
+                // Directories and deleted files always give 0, so an attribute rule never matches
                 // them.
-                if (!(((bool)eventMap.eventMap["IsDirectory"]) || ((long)eventMap.eventMap["ActionID"]) == 3L))
+                if (!(((bool)eventMap.eventMap["IsDirectory"]) || (long)eventMap.eventMap["ActionID"] == ActionConstant.FILE_FOLDER_DELETED))
                 {
-                    long fileprop = (long)value;
-                    if (fileprop <= 6 && fileprop >= 1)
+                    long ruleProperty = (long)value;
+                    if (ruleProperty <= 6 && ruleProperty >= 1)
                     {
-                        switch ((int)fileprop - 1)
+                        switch ((FileProperties)ruleProperty)
                         {
-                            case 3: //READ ONLY..
+                            case FileProperties.isReadOnly:
                                 {
                                     if ((fileAttributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                                     {
-                                        FileProp = 4;
+                                        eventProperty = (long)FileProperties.isReadOnly;
                                     }
                                     break;
                                 }
-                            case 0: //HIDDEN..
+                            case FileProperties.isHidden:
                                 {
                                     if ((fileAttributes & FileAttributes.Hidden) == FileAttributes.Hidden)
                                     {
-                                        FileProp = 1;
+                                        eventProperty = (long)FileProperties.isHidden;
                                     }
                                     break;
                                 }
-                            case 1: //ENCRYPTED..
+                            case FileProperties.isEncrypted:
                                 {
                                     if ((fileAttributes & FileAttributes.Encrypted) == FileAttributes.Encrypted)
                                     {
-                                        FileProp = 2;
+                                        eventProperty = (long)FileProperties.isEncrypted;
                                     }
                                     break;
                                 }
-                            case 2: //COMPRESSED..
+                            case FileProperties.isCompressed:
                                 {
                                     if ((fileAttributes & FileAttributes.Compressed) == FileAttributes.Compressed)
                                     {
-                                        FileProp = 3;
+                                        eventProperty = (long)FileProperties.isCompressed;
                                     }
                                     break;
                                 }
-                            case 4: //SYSTEM..
+                            case FileProperties.isSystem:
                                 {
                                     if ((fileAttributes & FileAttributes.System) == FileAttributes.System)
                                     {
-                                        FileProp = 5;
+                                        eventProperty = (long)FileProperties.isSystem;
                                     }
                                     break;
                                 }
-                            case 5: //TEMPORARY..
+                            case FileProperties.isTemporary:
                                 {
                                     if ((fileAttributes & FileAttributes.Temporary) == FileAttributes.Temporary)
                                     {
-                                        FileProp = 6;
+                                        eventProperty = (long)FileProperties.isTemporary;
                                     }
                                     break;
                                 }
@@ -397,7 +397,7 @@ namespace Agent.RuleValidator
                     }
                 }
             }
-            return FileProp;
+            return eventProperty;
         }
     }
     public class CreationTime : criteria
@@ -495,39 +495,39 @@ namespace Agent.RuleValidator
         }
         public object getEventMapData(Event eventMap, object value)
         {
-            long ObjectType = 0;
-            long _ObjectType = (long)value;
+            long eventObjectType = 0;
+            long ruleObjectType = (long)value;
             // Rule code 3 (both) always yields 3, so it matches files and folders alike.
-            if (_ObjectType <= 3 && _ObjectType >= 1)
+            if (ruleObjectType <= 3 && ruleObjectType >= 1)
             {
-                switch ((int)_ObjectType - 1)
+                switch ((MonitorTypes)ruleObjectType)
                 {
-                    case 0: //FILES
+                    case MonitorTypes.files:
                         {
                             if (!((bool)eventMap.eventMap["IsDirectory"]))
                             {
-                                ObjectType = 1;
+                                eventObjectType = (long)MonitorTypes.files;
                             }
                             break;
                         }
-                    case 1: //FOLDERS..
+                    case MonitorTypes.folders:
                         {
                             if (((bool)eventMap.eventMap["IsDirectory"]))
                             {
 
-                                ObjectType = 2;
+                                eventObjectType = (long)MonitorTypes.folders;
                             }
                             break;
                         }
-                    case 2: //BOTH..
+                    case MonitorTypes.both:
                         {
-                            ObjectType = 3;
+                            eventObjectType = (long)MonitorTypes.both;
                             break;
                         }
                   
                 }
             }
-            return ObjectType;
+            return eventObjectType;
         }
 
     }
@@ -600,34 +600,34 @@ namespace Agent.RuleValidator
             {
                 eventValue = (string)eventMap.eventMap["OwnerSID"];
             }
-            long EventGeneratedBy = 0;
-            long eventgeneratedby = (long)value;
-            if (eventgeneratedby <= 2 && eventgeneratedby >= 1)
+            long eventGenerator = 0;
+            long ruleGenerator = (long)value;
+            if (ruleGenerator <= 2 && ruleGenerator >= 1)
             {
-                switch ((int)eventgeneratedby - 1)
+                switch ((EventGenerator)ruleGenerator)
                 {
-                    case 0: //Deletes by Owner
+                    case EventGenerator.owner: //Deletes by Owner
                         {
                             // The comparison ignores case, so two SID strings that differ only in
                             // letter case count as the same owner.
                             if (eventMap.UserSID().ToString().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
                             {
-                                EventGeneratedBy = 1;
+                                eventGenerator = (long)EventGenerator.owner;
                             }
                             break;
                         }
-                    case 1: //Deletes by other users..
+                    case EventGenerator.others: //Deletes by other users..
                         {
                             if (!eventMap.UserSID().ToString().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
                             {
-                                EventGeneratedBy = 2;
+                                eventGenerator = (long)EventGenerator.others;
                             }
                             break;
                         }
                 }
             }
-            eventMap.eventMap["EventGeneratedBy"] = EventGeneratedBy;
-            return EventGeneratedBy;
+            eventMap.eventMap["EventGeneratedBy"] = eventGenerator;
+            return eventGenerator;
         }
     }
     public class ClientIpList : criteria
