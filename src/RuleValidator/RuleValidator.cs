@@ -107,7 +107,7 @@ namespace Agent.RuleValidator
             // Expects {"userObject":[...]}. The array text is stripped of its first and last
             // characters (the brackets) and split on commas. Each item may keep its quotes and
             // spaces, which In removes.
-            Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
+            Hashtable hash = JsonAPI.JsonToHashtable(valueFromServer.ToString());
             string users = hash["userObject"].ToString();
             List<string> userList = new List<string>(users.Substring(1, users.Length - 2).Split(','));
             return userList;
@@ -201,7 +201,7 @@ namespace Agent.RuleValidator
     {
         public object getValue(object valueFromServer)
         {
-            Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
+            Hashtable hash = JsonAPI.JsonToHashtable(valueFromServer.ToString());
             string SID = hash["computerObject"].ToString();
             List<string> SIDList = new List<string>(SID.Substring(1, SID.Length - 2).Split(','));
             return SIDList;
@@ -221,18 +221,16 @@ namespace Agent.RuleValidator
         
         public object getValue(object valueFromServer)
         {
-            Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
+            Hashtable hash = JsonAPI.JsonToHashtable(valueFromServer.ToString());
             string ActionList = hash["actionsList"].ToString();
             List<string> ActionIDs = new List<string>(ActionList.Substring(1, ActionList.Length - 2).Split(','));
             return ActionIDs;
         }
         public object getEventMapData(Event eventMap, object value)
         {
-            long evtValue = 0 ;
             // The direct cast needs ActionID boxed as a long. Any other numeric type throws
             // InvalidCastException.
-            evtValue = (long)eventMap.eventMap["ActionID"];
-            return evtValue;
+            return (long)eventMap.eventMap["ActionID"];
         }
     }
     public class AccessForm : criteria
@@ -240,7 +238,7 @@ namespace Agent.RuleValidator
         
         public object getValue(object valueFromServer)
         {
-            Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
+            Hashtable hash = JsonAPI.JsonToHashtable(valueFromServer.ToString());
             long objectID = Convert.ToInt64(hash["OBJECT_ID"]);
             return objectID;
         }
@@ -303,7 +301,7 @@ namespace Agent.RuleValidator
                 if (fileInfo != null)
                      {
                         eventMap.eventMap["FileSize"] = fileInfo.Length;
-                        fileSize = (long)eventMap.eventMap["FileSize"];
+                        fileSize = fileInfo.Length;
                      }
                      else
                      {
@@ -321,7 +319,7 @@ namespace Agent.RuleValidator
     {
         public object getValue(object valueFromServer)
         {
-            Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
+            Hashtable hash = JsonAPI.JsonToHashtable(valueFromServer.ToString());
             long objectID = Convert.ToInt64(hash["OBJECT_ID"]);
             return objectID;
         }
@@ -404,7 +402,7 @@ namespace Agent.RuleValidator
     {
         public object getValue(object valueFromServer)
         {
-            Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
+            Hashtable hash = JsonAPI.JsonToHashtable(valueFromServer.ToString());
             Hashtable period = JsonAPI.JsonToHashtable(hash["PERIOD"].ToString());
             // INPUT times the period's VALUE gives hours. For example, INPUT 2 with VALUE 24 gives
             // 48 hours, or 48 * 3600 * 10^7 ticks of 100 ns.
@@ -436,7 +434,7 @@ namespace Agent.RuleValidator
     {
         public object getValue(object valueFromServer)
         {
-            Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
+            Hashtable hash = JsonAPI.JsonToHashtable(valueFromServer.ToString());
             Hashtable period = JsonAPI.JsonToHashtable(hash["PERIOD"].ToString());
             long hours = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(period["VALUE"]);
             return hours * TimeSpan.TicksPerHour;
@@ -462,7 +460,7 @@ namespace Agent.RuleValidator
     {
         public object getValue(object valueFromServer)
         {
-            Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
+            Hashtable hash = JsonAPI.JsonToHashtable(valueFromServer.ToString());
             Hashtable period = JsonAPI.JsonToHashtable(hash["PERIOD"].ToString());
             long hours = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(period["VALUE"]);
             return hours * TimeSpan.TicksPerHour;
@@ -542,7 +540,7 @@ namespace Agent.RuleValidator
         {
             if (valueFromServer != null)
             {
-                Hashtable hash = JsonAPI.JsonToHashtable((valueFromServer.ToString()));
+                Hashtable hash = JsonAPI.JsonToHashtable(valueFromServer.ToString());
                 string shares = hash["sharesList"].ToString();
                 List<string> sharesList = new List<string>(shares.Substring(1, shares.Length - 2).Split(','));
                 List<string> denyList = new List<string>();
@@ -610,7 +608,7 @@ namespace Agent.RuleValidator
                         {
                             // The comparison ignores case, so two SID strings that differ only in
                             // letter case count as the same owner.
-                            if (eventMap.UserSID().ToString().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
+                            if (eventMap.UserSID().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
                             {
                                 eventGenerator = (long)EventGenerator.owner;
                             }
@@ -618,7 +616,7 @@ namespace Agent.RuleValidator
                         }
                     case EventGenerator.others: //Deletes by other users..
                         {
-                            if (!eventMap.UserSID().ToString().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
+                            if (!eventMap.UserSID().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
                             {
                                 eventGenerator = (long)EventGenerator.others;
                             }
@@ -680,11 +678,11 @@ namespace Agent.RuleValidator
             // The event value is split on commas, so joined rename values match if any part
             // matches. The null check below comes after this line, so a null event value throws
             // here.
-            List<string> res = new List<string>(eventValue.ToString().Substring(0, eventValue.ToString().Length).Split(','));
+            List<string> res = new List<string>(eventValue.ToString().Split(','));
             if (ruleValue !=null && eventValue != null) { 
                 foreach (string event_value in res)
                     {
-                       if (event_value.Trim().ToString().Equals(ruleValue.ToString(), StringComparison.OrdinalIgnoreCase))
+                       if (event_value.Trim().Equals(ruleValue.ToString(), StringComparison.OrdinalIgnoreCase))
                          {
                           equals = true;
                          }
@@ -702,12 +700,12 @@ namespace Agent.RuleValidator
         public Boolean checkEvent(object eventValue, object ruleValue)
         {
             Boolean notEqual = false;
-            List<string> res = new List<string>(eventValue.ToString().Substring(0, eventValue.ToString().Length).Split(','));
+            List<string> res = new List<string>(eventValue.ToString().Split(','));
             if (ruleValue != null && eventValue != null)
             {
                 foreach (string event_value in res)
                 {
-                    if (event_value.Trim().ToString().Equals(ruleValue.ToString(), StringComparison.OrdinalIgnoreCase))
+                    if (event_value.Trim().Equals(ruleValue.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
                         notEqual = true;
                     }
@@ -727,12 +725,12 @@ namespace Agent.RuleValidator
         public Boolean checkEvent(object eventValue, object ruleValue)
         {
             Boolean contains = false;
-            List<string> res = new List<string>(eventValue.ToString().Substring(0, eventValue.ToString().Length).Split(','));
+            List<string> res = new List<string>(eventValue.ToString().Split(','));
             if (ruleValue != null && eventValue != null)
             {
                 foreach (string event_value in res)
                 {
-                    if (event_value.Trim().ToString().ToLowerInvariant().Contains(ruleValue.ToString().ToLowerInvariant()))
+                    if (event_value.Trim().ToLowerInvariant().Contains(ruleValue.ToString().ToLowerInvariant()))
                     {
                         contains = true;
                     }
@@ -750,12 +748,12 @@ namespace Agent.RuleValidator
         public Boolean checkEvent(object eventValue, object ruleValue)
         {
             Boolean contains = false;
-            List<string> res = new List<string>(eventValue.ToString().Substring(0, eventValue.ToString().Length).Split(','));
+            List<string> res = new List<string>(eventValue.ToString().Split(','));
             if (ruleValue != null && eventValue != null)
             {
                 foreach (string event_value in res)
                 {
-                    if (event_value.Trim().ToString().ToLowerInvariant().Contains(ruleValue.ToString().ToLowerInvariant()))
+                    if (event_value.Trim().ToLowerInvariant().Contains(ruleValue.ToString().ToLowerInvariant()))
                     {
                         contains = true;
                     }
@@ -774,12 +772,12 @@ namespace Agent.RuleValidator
         public Boolean checkEvent(object eventValue, object ruleValue)
         {
             Boolean starts_with = false;
-            List<string> res = new List<string>(eventValue.ToString().Substring(0, eventValue.ToString().Length).Split(','));
+            List<string> res = new List<string>(eventValue.ToString().Split(','));
             if (ruleValue != null && eventValue != null)
             {
                 foreach (string event_value in res)
                 {
-                    if (event_value.Trim().ToString().StartsWith(ruleValue.ToString(), StringComparison.OrdinalIgnoreCase))
+                    if (event_value.Trim().StartsWith(ruleValue.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
                         starts_with = true;
                     }
@@ -933,7 +931,7 @@ namespace Agent.RuleValidator
     { 
       public Boolean checkEvent(object eventValue, object ruleValue)
         {
-            List<string> res = new List<string>(eventValue.ToString().Substring(0, eventValue.ToString().Length).Split(','));
+            List<string> res = new List<string>(eventValue.ToString().Split(','));
             Boolean isIn = false;
             if (ruleValue !=null && eventValue != null) {
                 string ruleString;
@@ -944,7 +942,7 @@ namespace Agent.RuleValidator
                     foreach (string rule_value in (List<string>)ruleValue)
                     {
                         ruleString = rule_value.Replace('"', ' ');
-                        if (event_value.Trim().Equals(ruleString.ToString().Trim(), StringComparison.OrdinalIgnoreCase))
+                        if (event_value.Trim().Equals(ruleString.Trim(), StringComparison.OrdinalIgnoreCase))
                         {
                             isIn = true;
                             // Stops at the first match, since one matching pair is enough.
