@@ -112,9 +112,9 @@ namespace Agent.RuleValidator
             List<string> userList = new List<string>(users.Substring(1, users.Length - 2).Split(','));
             return userList;
         }
-       public object getEventMapData(Event eventMap, object value)
+       public object getEventMapData(Event evt, object value)
         {  
-            string UserIDreport = eventMap.UserSID();
+            string UserIDreport = evt.UserSID();
             return UserIDreport;
         }
     }
@@ -129,15 +129,15 @@ namespace Agent.RuleValidator
             List<string> fileExtensionsList = new List<string>(fileExtensions.Substring(1, fileExtensions.Length - 2).Split(','));
             return fileExtensionsList;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
-            String evtExtension = eventMap.FileTypeExtension();
+            String evtExtension = evt.FileTypeExtension();
             // For a rename, the old and new extension are joined with a comma. The list operators
             // split on commas, so the rule matches if either extension matches.
-            if (eventMap.newFileTypeExtension().Length > 0)
+            if (evt.newFileTypeExtension().Length > 0)
             {
                 
-                evtExtension = eventMap.FileTypeExtension() + ',' + eventMap.newFileTypeExtension();
+                evtExtension = evt.FileTypeExtension() + ',' + evt.newFileTypeExtension();
             }
             return evtExtension;
         }
@@ -150,14 +150,14 @@ namespace Agent.RuleValidator
             string folderNames = valueFromServer.ToString();
             return folderNames;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
-            String evtFolder = eventMap.FileFolderName();
+            String evtFolder = evt.FileFolderName();
             // As with extensions, the old and new names are comma-joined so either one can match.
             // A name that itself contains a comma is split as well.
-            if (eventMap.NewFileName().Length > 0)
+            if (evt.NewFileName().Length > 0)
             {
-                evtFolder = evtFolder + ',' + eventMap.NewFileName();
+                evtFolder = evtFolder + ',' + evt.NewFileName();
             }
             return evtFolder;
         }
@@ -170,14 +170,14 @@ namespace Agent.RuleValidator
             string localpaths = valueFromServer.ToString();
             return localpaths;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
-            String evtPath = eventMap.LocalPath();
+            String evtPath = evt.LocalPath();
             // Old and new paths are comma-joined. The single-string operators (ends with, regex,
             // does not start with) see the whole joined string, not each path.
-            if (eventMap.NewLocalPath().Length > 0)
+            if (evt.NewLocalPath().Length > 0)
             {
-                evtPath = evtPath + ',' + eventMap.NewLocalPath();
+                evtPath = evtPath + ',' + evt.NewLocalPath();
             }
             return evtPath;
         }
@@ -191,9 +191,9 @@ namespace Agent.RuleValidator
             string imageFileNames = valueFromServer.ToString();
             return imageFileNames;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
-            String imageFileNames = eventMap.ImageFileName();
+            String imageFileNames = evt.ImageFileName();
             return imageFileNames;
         }
     }
@@ -210,9 +210,9 @@ namespace Agent.RuleValidator
         /// Compares the event's user SID against the computer-account list, because the event
         /// carries no separate machine identifier.
         /// </summary>
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
-            String evtValue = eventMap.UserSID();
+            String evtValue = evt.UserSID();
             return evtValue;
         }
     }
@@ -226,11 +226,11 @@ namespace Agent.RuleValidator
             List<string> ActionIDs = new List<string>(ActionList.Substring(1, ActionList.Length - 2).Split(','));
             return ActionIDs;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
             // The direct cast needs ActionID boxed as a long. Any other numeric type throws
             // InvalidCastException.
-            return (long)eventMap.eventMap["ActionID"];
+            return (long)evt.eventMap["ActionID"];
         }
     }
     public class AccessForm : criteria
@@ -247,9 +247,9 @@ namespace Agent.RuleValidator
         /// otherwise, so an equality operator against the rule value decides the match. An
         /// ImageFileName of "-" means no local process.
         /// </summary>
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
-            String evtValue = eventMap.ImageFileName();
+            String evtValue = evt.ImageFileName();
             long eventForm = 0;
             long ruleForm = (long)value;
             if (ruleForm <= 2 && ruleForm >= 1)
@@ -276,7 +276,7 @@ namespace Agent.RuleValidator
                 }
             }
               // The computed form is cached on the event for later use, whatever the outcome.
-              eventMap.eventMap["AccessForm"] = eventForm;
+              evt.eventMap["AccessForm"] = eventForm;
               return eventForm;
         }
     }
@@ -290,17 +290,17 @@ namespace Agent.RuleValidator
             long filesize = (long.Parse(valueFromServer.ToString())*1024*1024);
             return filesize;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
             long fileSize = 0;
             // The size is looked up on disk only once per event and then cached. A file that
             // cannot be read gives null, which Rule treats as a pass.
-            if(eventMap.eventMap["FileSize"] == null)
+            if(evt.eventMap["FileSize"] == null)
             {
-                FileInfo fileInfo = eventMap.getFileInfo();
+                FileInfo fileInfo = evt.getFileInfo();
                 if (fileInfo != null)
                      {
-                        eventMap.eventMap["FileSize"] = fileInfo.Length;
+                        evt.eventMap["FileSize"] = fileInfo.Length;
                         fileSize = fileInfo.Length;
                      }
                      else
@@ -310,7 +310,7 @@ namespace Agent.RuleValidator
             }
             else
             {
-                fileSize = Convert.ToInt64(eventMap.eventMap["FileSize"]);
+                fileSize = Convert.ToInt64(evt.eventMap["FileSize"]);
             }
             return fileSize;
         }
@@ -327,16 +327,16 @@ namespace Agent.RuleValidator
         /// Returns the requested attribute code (1 = hidden, 2 = encrypted, 3 = compressed, 4 =
         /// read-only, 5 = system, 6 = temporary) when the attribute is set, and 0 otherwise.
         /// </summary>
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
-            FileInfo fileInfo = eventMap.getFileInfo();
+            FileInfo fileInfo = evt.getFileInfo();
             long eventProperty = 0;
             if (fileInfo != null)
             {
                 FileAttributes fileAttributes = fileInfo.Attributes;
                 // Directories and deleted files always give 0, so an attribute rule never matches
                 // them.
-                if (!(((bool)eventMap.eventMap["IsDirectory"]) || (long)eventMap.eventMap["ActionID"] == ActionConstant.FILE_FOLDER_DELETED))
+                if (!(((bool)evt.eventMap["IsDirectory"]) || (long)evt.eventMap["ActionID"] == ActionConstant.FILE_FOLDER_DELETED))
                 {
                     long ruleProperty = (long)value;
                     if (ruleProperty <= 6 && ruleProperty >= 1)
@@ -411,14 +411,14 @@ namespace Agent.RuleValidator
             // each event is checked, so a long-lived rule does not slide.
             return hours * TimeSpan.TicksPerHour;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
             // "0" means the event carries no timestamp, so the file on disk is read. If that also
             // fails, "0" is kept, which sorts before every cutoff.
-            string creationTime = eventMap.eventMap["CreationTime"].ToString();
+            string creationTime = evt.eventMap["CreationTime"].ToString();
             if (creationTime.Equals("0"))
             {
-                FileInfo fileInfo = eventMap.getFileInfo();
+                FileInfo fileInfo = evt.getFileInfo();
                 if (fileInfo != null)
                 {
                     creationTime = fileInfo.CreationTime.ToFileTime().ToString();
@@ -426,7 +426,7 @@ namespace Agent.RuleValidator
 
             }
             // Stored back as a string, so later rules on the same event skip the disk read.
-            eventMap.eventMap["CreationTime"] = creationTime;
+            evt.eventMap["CreationTime"] = creationTime;
             return creationTime;
         }
     }
@@ -439,19 +439,19 @@ namespace Agent.RuleValidator
             long hours = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(period["VALUE"]);
             return hours * TimeSpan.TicksPerHour;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
-            string lastAccessTime = eventMap.eventMap["LastAccessTime"].ToString();
+            string lastAccessTime = evt.eventMap["LastAccessTime"].ToString();
             if (lastAccessTime.Equals("0"))
             {
-                FileInfo fileInfo = eventMap.getFileInfo();
+                FileInfo fileInfo = evt.getFileInfo();
                 if (fileInfo != null)
                 {
                     lastAccessTime = fileInfo.LastAccessTime.ToFileTime().ToString();
                 }
 
             }
-            eventMap.eventMap["LastAccessTime"] = lastAccessTime;
+            evt.eventMap["LastAccessTime"] = lastAccessTime;
             return lastAccessTime;
         }
     }
@@ -465,19 +465,19 @@ namespace Agent.RuleValidator
             long hours = Convert.ToInt64(hash["INPUT"]) * Convert.ToInt64(period["VALUE"]);
             return hours * TimeSpan.TicksPerHour;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
-            string lastWriteTime = eventMap.eventMap["LastWriteTime"].ToString();
+            string lastWriteTime = evt.eventMap["LastWriteTime"].ToString();
             if (lastWriteTime.Equals("0"))
             {
-                FileInfo fileInfo = eventMap.getFileInfo();
+                FileInfo fileInfo = evt.getFileInfo();
                 if (fileInfo != null)
                 {
                     lastWriteTime = fileInfo.LastWriteTime.ToFileTime().ToString();
                 }
 
             }
-            eventMap.eventMap["LastWriteTime"] = lastWriteTime;
+            evt.eventMap["LastWriteTime"] = lastWriteTime;
             return lastWriteTime;
         }
     }
@@ -491,7 +491,7 @@ namespace Agent.RuleValidator
             long objectID = (long)hash["OBJECT_ID"];
             return objectID;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
             long eventObjectType = 0;
             long ruleObjectType = (long)value;
@@ -502,7 +502,7 @@ namespace Agent.RuleValidator
                 {
                     case MonitorTypes.files:
                         {
-                            if (!((bool)eventMap.eventMap["IsDirectory"]))
+                            if (!((bool)evt.eventMap["IsDirectory"]))
                             {
                                 eventObjectType = (long)MonitorTypes.files;
                             }
@@ -510,7 +510,7 @@ namespace Agent.RuleValidator
                         }
                     case MonitorTypes.folders:
                         {
-                            if (((bool)eventMap.eventMap["IsDirectory"]))
+                            if (((bool)evt.eventMap["IsDirectory"]))
                             {
 
                                 eventObjectType = (long)MonitorTypes.folders;
@@ -564,12 +564,12 @@ namespace Agent.RuleValidator
                 return null;
         }
 
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
             // Events without a FolderID return null and so pass this rule.
-            if (eventMap.eventMap["FolderID"] != null)
+            if (evt.eventMap["FolderID"] != null)
             {
-                long val = (long)eventMap.eventMap["FolderID"];
+                long val = (long)evt.eventMap["FolderID"];
                 return val;
             }
             else
@@ -584,19 +584,19 @@ namespace Agent.RuleValidator
             long objectID = (long)hash["OBJECT_ID"];
             return objectID;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
             string eventValue = null;
-            if (eventMap.eventMap["OwnerSID"] == null)
+            if (evt.eventMap["OwnerSID"] == null)
             {
                 // The owner is read from the file's ACL once and then cached. A missing file
                 // throws FileNotFoundException, which Rule turns into false.
-                eventValue = System.IO.File.GetAccessControl(eventMap.LocalPath()).GetOwner(typeof(SecurityIdentifier)).ToString();
-                eventMap.eventMap["OwnerSID"] = eventValue;
+                eventValue = System.IO.File.GetAccessControl(evt.LocalPath()).GetOwner(typeof(SecurityIdentifier)).ToString();
+                evt.eventMap["OwnerSID"] = eventValue;
             }
             else
             {
-                eventValue = (string)eventMap.eventMap["OwnerSID"];
+                eventValue = (string)evt.eventMap["OwnerSID"];
             }
             long eventGenerator = 0;
             long ruleGenerator = (long)value;
@@ -608,7 +608,7 @@ namespace Agent.RuleValidator
                         {
                             // The comparison ignores case, so two SID strings that differ only in
                             // letter case count as the same owner.
-                            if (eventMap.UserSID().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
+                            if (evt.UserSID().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
                             {
                                 eventGenerator = (long)EventGenerator.owner;
                             }
@@ -616,7 +616,7 @@ namespace Agent.RuleValidator
                         }
                     case EventGenerator.others: //Deletes by other users..
                         {
-                            if (!eventMap.UserSID().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
+                            if (!evt.UserSID().Equals(eventValue, StringComparison.OrdinalIgnoreCase))
                             {
                                 eventGenerator = (long)EventGenerator.others;
                             }
@@ -624,7 +624,7 @@ namespace Agent.RuleValidator
                         }
                 }
             }
-            eventMap.eventMap["EventGeneratedBy"] = eventGenerator;
+            evt.eventMap["EventGeneratedBy"] = eventGenerator;
             return eventGenerator;
         }
     }
@@ -635,16 +635,16 @@ namespace Agent.RuleValidator
             string clientIplist = valueFromServer.ToString();
             return clientIplist;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         { 
                 //ClientIpList gets value only for remotedesktops and mapped drives 
                 String ClientIpList = "-";
                 // Source lookup only happens for events with no local process ("-"). Local-process
                 // events always report "-".
-                if (eventMap.eventMap["ImageFileName"].ToString().Equals("-"))
+                if (evt.eventMap["ImageFileName"].ToString().Equals("-"))
                 {
-                    EventSourceResolver.Instance.GetSourceIP(eventMap);
-                    ClientIpList = eventMap.eventMap["ClientIpList"].ToString();
+                    EventSourceResolver.Instance.GetSourceIP(evt);
+                    ClientIpList = evt.eventMap["ClientIpList"].ToString();
                 }
                 return ClientIpList;
             
@@ -657,14 +657,14 @@ namespace Agent.RuleValidator
             string clientHostlist = valueFromServer.ToString();
             return clientHostlist;
         }
-        public object getEventMapData(Event eventMap, object value)
+        public object getEventMapData(Event evt, object value)
         {
             //ClientHostList gets value only for remotedesktops and mapped drives 
                 String ClientHostList = "-";
-                if (eventMap.eventMap["ImageFileName"].ToString().Equals("-"))
+                if (evt.eventMap["ImageFileName"].ToString().Equals("-"))
                 {
-                    EventSourceResolver.Instance.GetSourceIP(eventMap);
-                    ClientHostList = eventMap.eventMap["ClientHostList"].ToString();
+                    EventSourceResolver.Instance.GetSourceIP(evt);
+                    ClientHostList = evt.eventMap["ClientHostList"].ToString();
                 }
                 return ClientHostList;
             

@@ -8,7 +8,7 @@ namespace Agent.RuleValidator
     {
         object getValue(object valueFromServer);
 
-        object getEventMapData(Agent.ProcessMonitor.Event eventMap, object value);
+        object getEventMapData(Agent.ProcessMonitor.Event evt, object value);
     }
 
     /// <summary>
