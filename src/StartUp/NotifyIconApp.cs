@@ -52,13 +52,13 @@ namespace Agent.StartUp
         /**TEXT DISPLAYED WHEN THE ICON IS PLACED OVER THE TASK BAR*/
         const string ICON_TEXT = "FAP Agent";
 
-        const string MENU_ITEM_TEXT_1 = "Stop DataSecurityPlus Agent";
+        const string STOP_MENU_ITEM_TEXT = "Stop DataSecurityPlus Agent";
 
         /**TEXT DISPLAYED WHEN THE BALOON TIP IS DIPSLAYED ******/
-        const string ICON_BALON_TEXT_1 = "DataSecurityPlus Agent Started...";
+        const string ICON_BALLOON_TEXT = "DataSecurityPlus Agent Started...";
 
         /**TIME FOR WHICH THE BALLOON TIP SHOULD BE DISPLAYED IN MILLISECONDS*/
-        const int ICON_BALON_DISP_TIME = 10000;
+        const int ICON_BALLOON_DISP_TIME = 10000;
 
         /**THE NOTIFICATION ICON OBJECT*/
         private NotifyIcon notifyIcon;
@@ -85,7 +85,7 @@ namespace Agent.StartUp
                 Application.SetCompatibleTextRenderingDefault(false);
 
                 this.stopAgentMenuItem = new ToolStripMenuItem();
-                this.stopAgentMenuItem.Text = MENU_ITEM_TEXT_1;
+                this.stopAgentMenuItem.Text = STOP_MENU_ITEM_TEXT;
                 this.stopAgentMenuItem.Click += new EventHandler(StopFapAgent_Click);
 
                 this.rightClickMenu = new ContextMenuStrip();
@@ -95,7 +95,7 @@ namespace Agent.StartUp
                 this.notifyIcon.Icon = new Icon(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ICON_PATH));
                 this.notifyIcon.Text = ICON_TEXT;
                 this.notifyIcon.BalloonTipTitle = ICON_TEXT;
-                this.notifyIcon.BalloonTipText = ICON_BALON_TEXT_1;
+                this.notifyIcon.BalloonTipText = ICON_BALLOON_TEXT;
                 this.notifyIcon.BalloonTipIcon = ToolTipIcon.Info;
                 this.notifyIcon.ContextMenuStrip = this.rightClickMenu;
 
@@ -187,7 +187,7 @@ namespace Agent.StartUp
             if (this.notifyIcon != null)
             {
                 this.IconVisible = true;
-                this.notifyIcon.ShowBalloonTip(ICON_BALON_DISP_TIME);
+                this.notifyIcon.ShowBalloonTip(ICON_BALLOON_DISP_TIME);
             }
             Application.Run();
         }
